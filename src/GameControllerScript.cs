@@ -44,7 +44,8 @@ public class GameControllerScript : MonoBehaviour
 
 	void Update()
 	{
-
+		// Career play counts the level's time down; a time scale of 0 (pause) holds it.
+		if (PlayerPrefs.GetInt ("mode") == 1) Constants.TimeForWave -= Time.deltaTime;
 		if (PlayerPrefs.GetInt ("mode") == 1 && Constants.TimeForWave < 0.5f) {
 						// The guard keeps LoadLevel from being called again on the frames before
 						// the scene actually changes.
@@ -78,7 +79,7 @@ public class GameControllerScript : MonoBehaviour
 						LevelMissions[Constants.LevelCount-1].SetActive (true);
 						Debug.Log ("Level is initialized");
 
-						Debug.Log ("Level count value is " + GameConstants.LevelCount);
+						Debug.Log ("Level count value is " + Constants.LevelCount);
 
 						Constants.IsLevelCompleted = false;
 						Constants.isGameOver = false;
