@@ -39,9 +39,9 @@ public class SelectLevel : MonoBehaviour {
         AdMob.StartAdMob();
         ChartboostSDK.CBExternal.showInterstitial(ChartboostSDK.CBLocation.Default);
 
-        //Get the levels unlocked
+        //Get the levels unlocked, no more than the levels this screen holds
 
-        levelsUnlocked = PlayerPrefs.GetInt(Constants.PLAYER_PREF_LEVELS_UNLOCKED);
+        levelsUnlocked = Mathf.Min(PlayerPrefs.GetInt(Constants.PLAYER_PREF_LEVELS_UNLOCKED), LevelImages.Length);
        
         // Preselects the highest unlocked level, so Drive without a tap starts that one. In that
         // case TimeForWave keeps whatever value it held before.

@@ -52,6 +52,15 @@ public class RuleTests : GameTest
 		Assert.Equal("level2", Get<SpriteRenderer>("Preview").sprite.name);
 		Assert.Null(Obj("Level3").GetComponent<BoxCollider>());
 
+		PlayerPrefs.SetInt(Constants.PLAYER_PREF_LEVELS_UNLOCKED, 11);
+		EngineHost.Load("LevelSelection");
+		Run("wait 0.1");
+		Assert.DoesNotContain("[error]", Output.ToString());
+		Assert.Equal(10, Constants.LevelCount);
+		Assert.Equal("level10", Get<SpriteRenderer>("Preview").sprite.name);
+		Run("tap Level3");
+		Assert.Equal(3, Constants.LevelCount);
+
 		Run("key Escape");
 		Assert.Equal("MainMenu", Scene);
 		EngineHost.Load("LevelSelection");

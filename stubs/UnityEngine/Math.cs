@@ -160,6 +160,7 @@ namespace UnityEngine
 		public static float Sqrt(float f) { return (float)System.Math.Sqrt(f); }
 		public static float Atan2(float y, float x) { return (float)System.Math.Atan2(y, x); }
 		public static float Clamp01(float f) { return f < 0 ? 0 : f > 1 ? 1 : f; }
+		public static int Min(int a, int b) { return a < b ? a : b; }
 	}
 
 	public static class Random
