@@ -69,7 +69,7 @@ public class MainMenuScript : MonoBehaviour {
 				}
 
         // Back shows an interstitial and the quit prompt, whose Yes quits and No hides it.
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             AdMob.showInterstitial();
             dialog.SetActive(true);

@@ -14,7 +14,7 @@ public class SoundManager : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// This source plays only while rain is on and play is not paused; otherwise it is stopped
-		// every frame.
+		// once, so the one-shots sent later are not cut off.
 		if (Constants.isRainActive && !Constants.isGamePaused) 
 		{
 				if (!audio.isPlaying) 
@@ -22,7 +22,7 @@ public class SoundManager : MonoBehaviour {
 						audio.Play ();
 				}
 		}
-		else{
+		else if (audio.isPlaying){
 				audio.Stop();
 		}
 	}
@@ -48,7 +48,7 @@ public class SoundManager : MonoBehaviour {
 		audio.PlayOneShot (breakClip);
 	}
 	void Play_BusIdleSound_Sound(){
-		audio.PlayOneShot (breakClip);
+		audio.PlayOneShot (busSoundClip);
 	}
 	void Play_BusCrashSound_Sound(){
 		audio.PlayOneShot (crashClip);

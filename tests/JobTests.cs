@@ -305,6 +305,10 @@ public class JobTests : GameTest
 
 		Run("wait 5", "tap Pause");
 		Assert.Contains("[sound] rain stops", Output.ToString());
+
+		Run("tap Resume", "tap Rain", "send SoundManager Play_Horn_Sound", "wait 0.5");
+		Assert.Contains("[sound] horn", Output.ToString());
+		Assert.DoesNotContain("[sound] horn cut off", Output.ToString());
 	}
 
 	[Fact]

@@ -1,6 +1,8 @@
 // Stand-in for the Unity engine (4.x API): cameras, lights, art, GUI drawing, sound and animation.
 // Nothing is rendered or played: assets are blank placeholders with a name, a sound that starts is
-// printed through EngineHost.Print, and GUI drawing is listed in EngineHost.Drawn.
+// printed through EngineHost.Print, and GUI drawing is listed in EngineHost.Drawn. A one-shot sounds
+// for a second of real time, and Stop cuts off (and prints) the one-shots still sounding.
+using System.Collections.Generic;
 using System.Linq;
 
 namespace UnityEngine
@@ -67,6 +69,7 @@ namespace UnityEngine
 		public AudioClip clip;
 		public bool playOnAwake;
 		public bool isPlaying;
+		readonly List<KeyValuePair<AudioClip, int>> oneShots = new List<KeyValuePair<AudioClip, int>>();
 
 		public void Play()
 		{
@@ -80,9 +83,16 @@ namespace UnityEngine
 			if (isPlaying)
 				EngineHost.Print("[sound] " + Name(clip) + " stops");
 			isPlaying = false;
+			foreach (KeyValuePair<AudioClip, int> sounding in oneShots.Where(o => (EngineHost.frame - o.Value) * EngineHost.FrameTime < 1))
+				EngineHost.Print("[sound] " + Name(sounding.Key) + " cut off");
+			oneShots.Clear();
 		}
 
-		public void PlayOneShot(AudioClip oneShot) { EngineHost.Print("[sound] " + Name(oneShot)); }
+		public void PlayOneShot(AudioClip oneShot)
+		{
+			EngineHost.Print("[sound] " + Name(oneShot));
+			oneShots.Add(new KeyValuePair<AudioClip, int>(oneShot, EngineHost.frame));
+		}
 
 		static string Name(AudioClip sound) { return sound == null ? "(no clip)" : sound.name; }
 	}
