@@ -28,7 +28,7 @@ public class Rotation : MonoBehaviour
     private float prevtotal = 0;
     private bool isClockwise = false;
     private bool isPaused = false;
-    private int Platform;
+    private RuntimePlatform Platform;
 
     private RaycastHit hit;
     private RaycastHit hit2;
@@ -52,7 +52,7 @@ public class Rotation : MonoBehaviour
         // wheel and starts past the left edge.
         steeringRect2 = new Rect(Utils.getX(-50), Utils.getY(200), Utils.getX(400), Utils.getY(400));
 
-        Platform = (int)Application.platform;
+        Platform = Application.platform;
     }
 
     void Update()
@@ -64,9 +64,9 @@ public class Rotation : MonoBehaviour
             Ray ray = hcamera.ScreenPointToRay(Input.mousePosition);
 
             #region Mouse Input
-            // RuntimePlatform values 0 and 7 are the macOS and Windows editors, which read keys
-            // and mouse. Every other platform reads touches.
-            if (Platform == 0 || Platform == 7)
+            // The macOS and Windows editors read keys and mouse. Every other platform reads
+            // touches.
+            if (Platform == RuntimePlatform.OSXEditor || Platform == RuntimePlatform.WindowsEditor)
             {
                 //Mouse Input
                 if (Input.GetAxis("Horizontal") > 0)
