@@ -147,14 +147,13 @@ public class BusCollisionTargetScript : MonoBehaviour
 
 	void Update()
 	{
-		// Unity's up axis is used so that its negation points below the bus. The variable name
-		// does not describe the direction used.
-		Vector3 forward = transform.TransformDirection(Vector3.up);
+		// The bus's up axis, so that its negation points below the bus.
+		Vector3 up = transform.TransformDirection(Vector3.up);
 		
 		// Casts along the bus's own local down axis, so the probe follows the bus when it tilts on
 		// slopes. Only colliders within 50 units below the pivot count, and only the first hit is
 		// read each frame.
-		if (Physics.Raycast(transform.position,-forward, out hit, 50))
+		if (Physics.Raycast(transform.position,-up, out hit, 50))
 		{
 
 			Debug.DrawLine(transform.position,hit.point,Color.red);
