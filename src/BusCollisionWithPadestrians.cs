@@ -54,8 +54,7 @@ public class BusCollisionWithPadestrians : MonoBehaviour
 						// body to act on.
 						collision.collider.gameObject.AddComponent<Rigidbody>();
 						collision.collider.gameObject.GetComponent<Animation>().CrossFade("Idle_Combat_Neck");
-						Rigidbody temp =collision.collider.gameObject.GetComponent<Rigidbody>();
-						temp.AddForce(transform.forward * 200.0f);
+						collision.collider.gameObject.GetComponent<Rigidbody>().AddForce(transform.forward * 200.0f);
 						collision.collider.gameObject.GetComponent<Rigidbody>().angularDrag=0.5f;
 						Textmoveactive=true;
 						StartCoroutine(WaitAndGameOver(2.0f));
@@ -73,8 +72,7 @@ public class BusCollisionWithPadestrians : MonoBehaviour
 						TrafficHitCamera.GetComponent<TrafficHitCameraScript>().Target=collision.collider.gameObject;
 						collision.collider.gameObject.GetComponent<hoMove>().Stop();
 						collision.collider.gameObject.AddComponent<Rigidbody>();
-						Rigidbody temp =collision.collider.gameObject.GetComponent<Rigidbody>();
-						temp.AddForce(transform.forward * 300.0f);
+						collision.collider.gameObject.GetComponent<Rigidbody>().AddForce(transform.forward * 300.0f);
 						collision.collider.gameObject.GetComponent<Rigidbody>().angularDrag=0.5f;
 						Textmoveactive=true;
 						StartCoroutine(WaitAndGameOver(4.0f));

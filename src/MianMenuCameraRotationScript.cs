@@ -13,6 +13,6 @@ public class MianMenuCameraRotationScript : MonoBehaviour {
 	void Update () {
 		transform.LookAt (Target.transform);
 		// Orbits the target's vertical axis at 20 degrees per second, and LookAt keeps it aimed.
-		transform.RotateAround (Target.transform.position,Vector3.up,20*Time.deltaTime*1);
+		transform.RotateAround (Target.transform.position,Vector3.up,20*Time.deltaTime);
 	}
 }
