@@ -27,7 +27,7 @@ public class ButtonControls : MonoBehaviour
     public Sprite RainSprite;
     public Sprite SunSprite;
     private VehicleControl driveScript;
-    private int i=0;
+    private int CameraIndex=0;
 	public Material SunnySkyBox;
 	public Material OverCastSkyBox;
 	// Use this for initialization
@@ -77,19 +77,19 @@ public class ButtonControls : MonoBehaviour
 								HUDLayer.SetActive(false);
 						}
 
-						// Each tap shows camera i, hides the rest and advances i, wrapping to 0.
-						// With 3 cameras, taps show 0, 1, 2, 0. InnerLook is on only while camera
-						// 0 shows. SnakeSelection 0 to 4 maps to White, Grey, Yellow, Red and
-						// Blue, in that order.
+						// Each tap shows the camera at CameraIndex, hides the rest and advances the
+						// index, wrapping to 0. With 3 cameras, taps show 0, 1, 2, 0. InnerLook is
+						// on only while camera 0 shows. SnakeSelection 0 to 4 maps to White, Grey,
+						// Yellow, Red and Blue, in that order.
 						if (hit.collider.tag == "CameraSwitchButton") {
 
 						
 							Debug.Log ("Value of Snake selection is" + Constants.SnakeSelection);
 
 								if (Constants.SnakeSelection == 0) {
-										Debug.Log ("Value of i is" + i);
+										Debug.Log ("Value of CameraIndex is" + CameraIndex);
 
-										if (i == 0) {
+										if (CameraIndex == 0) {
 												InnerLook.SetActive (true);
 										} else {
 												InnerLook.SetActive (false);
@@ -98,25 +98,26 @@ public class ButtonControls : MonoBehaviour
 										Debug.Log ("Camera Switch Button Hit");
 
 										for (int jk = 0; jk<WhiteBusCams.Length; jk++) {
-												if (jk == i) {
+												if (jk == CameraIndex) {
 														WhiteBusCams [jk].gameObject.SetActive (true);
 												} else {
 														WhiteBusCams [jk].gameObject.SetActive (false);
 												}
 										}
 
-										// i is shared by every bus branch and is never reset, so
-										// it must stay below the camera count of the selected bus.
-										if (i < WhiteBusCams.Length - 1) {
-												i++;
+										// CameraIndex is shared by every bus branch and is never
+										// reset, so it must stay below the camera count of the
+										// selected bus.
+										if (CameraIndex < WhiteBusCams.Length - 1) {
+												CameraIndex++;
 										} else {
-												i = 0;
+												CameraIndex = 0;
 										}
 								}
 
 								if (Constants.SnakeSelection == 1) {
 
-										if (i == 0) {
+										if (CameraIndex == 0) {
 												InnerLook.SetActive (true);
 										} else {
 												InnerLook.SetActive (false);
@@ -124,22 +125,22 @@ public class ButtonControls : MonoBehaviour
 										Debug.Log ("Camera Switch Button Hit");
 
 										for (int jk = 0; jk<GreyBusCams.Length; jk++) {
-												if (jk == i) {
+												if (jk == CameraIndex) {
 														GreyBusCams [jk].gameObject.SetActive (true);
 												} else {
 														GreyBusCams [jk].gameObject.SetActive (false);
 												}
 										}
 							
-										if (i < GreyBusCams.Length - 1) {
-												i++;
+										if (CameraIndex < GreyBusCams.Length - 1) {
+												CameraIndex++;
 										} else {
-												i = 0;
+												CameraIndex = 0;
 										}
 								}
 						
 								if (Constants.SnakeSelection == 2) {
-									if (i == 0) {
+									if (CameraIndex == 0) {
 											InnerLook.SetActive (true);
 									} else {
 											InnerLook.SetActive (false);
@@ -147,22 +148,22 @@ public class ButtonControls : MonoBehaviour
 									Debug.Log ("Camera Switch Button Hit");
 									
 									for (int jk = 0; jk<YellowBusCams.Length; jk++) {
-											if (jk == i) {
+											if (jk == CameraIndex) {
 													YellowBusCams [jk].gameObject.SetActive (true);
 											} else {
 													YellowBusCams [jk].gameObject.SetActive (false);
 											}
 									}
 									
-									if (i < YellowBusCams.Length - 1) {
-											i++;
+									if (CameraIndex < YellowBusCams.Length - 1) {
+											CameraIndex++;
 									} else {
-											i = 0;
+											CameraIndex = 0;
 									}
 								}
 
 								if (Constants.SnakeSelection == 3) {
-									if (i == 0) {
+									if (CameraIndex == 0) {
 											InnerLook.SetActive (true);
 									} else {
 											InnerLook.SetActive (false);
@@ -171,22 +172,22 @@ public class ButtonControls : MonoBehaviour
 									Debug.Log ("Camera Switch Button Hit");
 									
 									for (int jk = 0; jk<RedBusCams.Length; jk++) {
-											if (jk == i) {
+											if (jk == CameraIndex) {
 													RedBusCams [jk].gameObject.SetActive (true);
 											} else {
 													RedBusCams [jk].gameObject.SetActive (false);
 											}
 									}
 									
-									if (i < RedBusCams.Length - 1) {
-											i++;
+									if (CameraIndex < RedBusCams.Length - 1) {
+											CameraIndex++;
 									} else {
-											i = 0;
+											CameraIndex = 0;
 									}
 								}
 
 								if (Constants.SnakeSelection == 4) {
-									if (i == 0) {
+									if (CameraIndex == 0) {
 											InnerLook.SetActive (true);
 									} else {
 											InnerLook.SetActive (false);
@@ -195,17 +196,17 @@ public class ButtonControls : MonoBehaviour
 									Debug.Log ("Camera Switch Button Hit");
 									
 									for (int jk = 0; jk<BlueBusCams.Length; jk++) {
-											if (jk == i) {
+											if (jk == CameraIndex) {
 													BlueBusCams [jk].gameObject.SetActive (true);
 											} else {
 													BlueBusCams [jk].gameObject.SetActive (false);
 											}
 									}
 									
-									if (i < BlueBusCams.Length - 1) {
-											i++;
+									if (CameraIndex < BlueBusCams.Length - 1) {
+											CameraIndex++;
 									} else {
-											i = 0;
+											CameraIndex = 0;
 									}
 								}
 
